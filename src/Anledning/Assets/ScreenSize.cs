@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+public class ScreenSize : MonoBehaviour
+{
+    private float defaultWidth;
+    private float defaultHight;
+    public bool OnOffAutoResize = true;
+    private void Start()
+    {
+
+        defaultWidth = Camera.main.orthographicSize * Camera.main.aspect;
+        defaultHight = Camera.main.orthographicSize;
+    }
+
+    private void Update()
+    {
+        if (OnOffAutoResize)
+        {
+            Camera.main.orthographicSize = defaultWidth / Camera.main.aspect;
+        }
+    }
+}
