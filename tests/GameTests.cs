@@ -52,4 +52,13 @@ public class GameTests
         Hold(0.1f, KeyCode.Escape);
         Assert.True(Application.quit);
     }
+
+    [Fact]
+    public void ScreenFit()
+    {
+        Hold(0.1f, KeyCode.F);
+        Assert.Equal(7.5, Camera.main.orthographicSize, 3);
+        Hold(0.1f, KeyCode.W);
+        Assert.Equal(10, Camera.main.orthographicSize, 3);
+    }
 }

@@ -24,7 +24,7 @@ public partial class Program
         jetpack.AddComponent<Collider>();
         var move = jetpack.AddComponent<Move>();
         (move.myJetPack, move.myFire, move.SpawnBlock) = (jetpack, new("Fire"), new("Spawn Block"));
-        Set(move, ("up", KeyCode.Space), ("dashLeft", KeyCode.LeftArrow), ("dashRight", KeyCode.RightArrow));
+        Set(move, ("up", KeyCode.Space), ("dashLeft", KeyCode.LeftArrow), ("dashRight", KeyCode.RightArrow), ("fullscreen", KeyCode.F), ("windowed", KeyCode.W));
         var meteor = new GameObject("Meteor");
         meteor.transform.position = new(100, 0);
         meteor.AddComponent<Rigidbody>();

@@ -34,8 +34,9 @@ public static class Application { public static bool quit; public static void Qu
 
 public static class Screen
 {
-    public static int width => 1024;
-    public static int height => 768;
+    public static bool fullScreen;
+    public static int width => fullScreen ? 1920 : 1024;
+    public static int height => fullScreen ? 1080 : 768;
 }
 
 public class Transform

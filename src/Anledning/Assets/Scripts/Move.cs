@@ -49,5 +49,13 @@ public class Move : MonoBehaviour
         {
             myFire.SetActive(false);
         }
+        if (Input.GetKey(fullscreen))
+        {
+            Screen.fullScreen = true;
+        }
+        if (Input.GetKey(windowed))
+        {
+            Screen.fullScreen = false;
+        }
     }
 }
