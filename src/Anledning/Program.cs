@@ -10,7 +10,7 @@ while (!Application.quit && Console.ReadLine() is { } line)
 {
     Input.held = new(Enum.GetValues<KeyCode>().Where(k => line.ToLower().Split(' ').Contains($"{k}".ToLower())));
     for (int i = 0; i < 60; i++) Engine.Frame(1 / 60f);
-    Console.WriteLine($"{GameObject.Find("Points").GetComponent<Text>().text} {Camera.main.orthographicSize}: " + string.Join(", ",
+    Console.WriteLine($"{GameObject.Find("Points").GetComponent<Text>().text} {Camera.main.orthographicSize:0.##}: " + string.Join(", ",
         Engine.objects.Where(o => o.activeSelf).Select(o => $"{o.name} {o.transform.position.x:0.#} {o.transform.position.y:0.#}")));
 }
 
