@@ -36,7 +36,7 @@ public partial class Program
         Set(falling, ("ExitKey", KeyCode.Escape), ("Restart", KeyCode.R));
     }
 
-    // Sets private serialized keys, as the editor's scene file does.
+    // Sets private serialized keys, as a scene file does.
     static void Set(MonoBehaviour script, params (string field, KeyCode key)[] keys) =>
         Array.ForEach(keys, k => script.GetType().GetField(k.field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, k.key));
 }

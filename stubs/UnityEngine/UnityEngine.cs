@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: what the scripts call, and Engine, which runs frames. It renders nothing.
+// A stand-in for the Unity engine: what the scripts call, and Engine, which runs frames.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,7 +114,7 @@ public static class Engine
         if (reload) Load(scene);
         Time.deltaTime = deltaTime;
         foreach (var script in Live<MonoBehaviour>()) if (started.Add(script)) Send(script, "Start");
-        foreach (var script in Live<MonoBehaviour>()) Send(script, "Update");
+        foreach (var script in Live<MonoBehaviour>()) { Send(script, "FixedUpdate"); Send(script, "Update"); }
         foreach (var body in Live<Rigidbody>())
         {
             body.velocity += new Vector3(0, -9.81f) * deltaTime;

@@ -19,7 +19,7 @@ public class Move : MonoBehaviour
     {
         rb = GetComponent<Rigidbody>();
     }
-    void Update()
+    void FixedUpdate()
     {
         JetPos.x = myJetPack.transform.position.x;
         JetPos.z = myJetPack.transform.position.z + 1;
