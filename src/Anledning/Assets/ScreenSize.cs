@@ -4,13 +4,13 @@ using UnityEngine;
 public class ScreenSize : MonoBehaviour
 {
     private float defaultWidth;
-    private float defaultHight;
+    private float defaultHeight;
     public bool OnOffAutoResize = true;
     private void Start()
     {
 
         defaultWidth = Camera.main.orthographicSize * Camera.main.aspect;
-        defaultHight = Camera.main.orthographicSize;
+        defaultHeight = Camera.main.orthographicSize;
     }
 
     private void Update()

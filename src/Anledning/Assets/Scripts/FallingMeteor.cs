@@ -20,8 +20,8 @@ public class FallingMeteor : MonoBehaviour
     [SerializeField] private KeyCode Restart;
 
     public GameObject myMeteor;
-    GameObject meterorClone = null;
-    GameObject meterorClone2 = null;
+    GameObject meteorClone = null;
+    GameObject meteorClone2 = null;
 
     void Start()
     {
@@ -37,8 +37,8 @@ public class FallingMeteor : MonoBehaviour
 
         if (points < 5 && timer <= 0)
         {
-            Destroy(meterorClone);
-            meterorClone = Instantiate(myMeteor, new Vector2(Random.Range(-16, 16), 20), Quaternion.Euler(new Vector3(0, 0, Random.Range(0, 360))));
+            Destroy(meteorClone);
+            meteorClone = Instantiate(myMeteor, new Vector2(Random.Range(-16, 16), 20), Quaternion.Euler(new Vector3(0, 0, Random.Range(0, 360))));
             timer = 3f;
             allowed = 1;
         }
@@ -49,22 +49,22 @@ public class FallingMeteor : MonoBehaviour
 
         if (points >= 5 && timer <= 0)
         {
-            Destroy(meterorClone);
-            Destroy(meterorClone2);
-            meterorClone = Instantiate(myMeteor, new Vector2(Random.Range(-16, 0), 20), Quaternion.Euler(new Vector3(0, 0, Random.Range(0, 360))));
-            meterorClone2 = Instantiate(myMeteor, new Vector2(Random.Range(0, 16), 20), Quaternion.Euler(new Vector3(0, 0, Random.Range(0, 360))));
+            Destroy(meteorClone);
+            Destroy(meteorClone2);
+            meteorClone = Instantiate(myMeteor, new Vector2(Random.Range(-16, 0), 20), Quaternion.Euler(new Vector3(0, 0, Random.Range(0, 360))));
+            meteorClone2 = Instantiate(myMeteor, new Vector2(Random.Range(0, 16), 20), Quaternion.Euler(new Vector3(0, 0, Random.Range(0, 360))));
             timer = 3f; 
             allowed = 1;
             atFive = true;
         }
         if (GameObject.Find("Meteor(Clone)") && points < 5)
         {
-            meterorClone.gameObject.transform.Rotate(new Vector3(Random.Range(0, 5), Random.Range(0, 5), Random.Range(0, 5)));
+            meteorClone.gameObject.transform.Rotate(new Vector3(Random.Range(0, 5), Random.Range(0, 5), Random.Range(0, 5)));
         }
         if (GameObject.Find("Meteor(Clone)") && points >= 5 && atFive == true)
         {
-            meterorClone.gameObject.transform.Rotate(new Vector3(Random.Range(0, 5), Random.Range(0, 5), Random.Range(0, 5)));
-            meterorClone2.gameObject.transform.Rotate(new Vector3(Random.Range(0, 5), Random.Range(0, 5), Random.Range(0, 5)));
+            meteorClone.gameObject.transform.Rotate(new Vector3(Random.Range(0, 5), Random.Range(0, 5), Random.Range(0, 5)));
+            meteorClone2.gameObject.transform.Rotate(new Vector3(Random.Range(0, 5), Random.Range(0, 5), Random.Range(0, 5)));
         }
         if (timer <= 0.2 && allowed == 1 && GameObject.Find("Jetpack"))
         {
